@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using System.Linq;
+
+namespace NationalInstruments.LicenseService.Model
+{
+    /// <summary>
+    /// Request to check licenses for the listed components out to the listed users.
+    /// </summary>
+    public class CheckOutUserLicensesRequest
+    {
+        public CheckOutUserLicensesRequest(IEnumerable<ComponentStatusRequest> components, IEnumerable<string> users)
+        {
+            // Copies the inputs into lists so later changes to the caller's sequences do not show
+            // here; null stays null.
+            this.Components = components?.ToList();
+            this.Users = users?.ToList();
+        }
+
+        public IEnumerable<ComponentStatusRequest> Components { get; }
+
+        public IEnumerable<string> Users { get; }
+    }
+}
