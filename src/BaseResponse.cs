@@ -20,7 +20,7 @@ namespace NationalInstruments.LicenseService.Model
         {
             // A null Error on both sides compares equal through the default comparer.
             if (obj is BaseResponse other)
-                return EqualityComparer<SkylineError>.Default.Equals(Error, other?.Error);
+                return EqualityComparer<SkylineError>.Default.Equals(Error, other.Error);
 
             return false;
         }
